@@ -524,6 +524,7 @@ namespace WinAttaxx
 				0,0, imgtodraw.Width, imgtodraw.Height, System.Drawing.GraphicsUnit.Pixel, iaPicture);
 
 			g.Flush();
+			picBoxList[posidx].Image = imgtodraw;
 		}
 
 		private void Animate(int posidx, System.Drawing.Image fromImage, 
@@ -815,6 +816,7 @@ namespace WinAttaxx
 				}
 			}
 			SetTurnPicture();
+			b.ScoreCount();
 			LabelBoardScore();
 		}
 
@@ -1126,6 +1128,10 @@ namespace WinAttaxx
 
 		private void btnTakeBack_Click(object sender, System.EventArgs e)
 		{
+			if(b.Marked_Stone_Position != 0)
+			{
+				b.UNMarkPossibleMoves(b.PlayerToMove,b.Marked_Stone_Position);
+			}
 			b.TakeBackLastMove();
 			SetTurnPicture();
 			LabelBoardScore();

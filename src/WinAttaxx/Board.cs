@@ -146,6 +146,7 @@ namespace WinAttaxx
 			GameEnd=false;
 			PlayerToMove=BoardState.White;
 			MoveList.Clear();
+			Marked_Stone_Position=0;
 		}
 		public void Init8x8RandomBlockBoard()
 		{
@@ -183,6 +184,7 @@ namespace WinAttaxx
 			GameEnd=false;
 			PlayerToMove=BoardState.White;
 			MoveList.Clear();
+			Marked_Stone_Position=0;
 		}
 		public void Init7x7Board()
 		{
@@ -204,6 +206,7 @@ namespace WinAttaxx
 			GameEnd=false;
 			PlayerToMove=BoardState.White;
 			MoveList.Clear();
+			Marked_Stone_Position=0;
 		}
 		public void Init6x6Board()
 		{
@@ -225,6 +228,7 @@ namespace WinAttaxx
 			GameEnd=false;
 			PlayerToMove=BoardState.White;
 			MoveList.Clear();
+			Marked_Stone_Position=0;
 		}
 
 		public void Init5x5Board()
@@ -247,6 +251,7 @@ namespace WinAttaxx
 			GameEnd=false;
 			PlayerToMove=BoardState.White;
 			MoveList.Clear();
+			Marked_Stone_Position=0;
 		}
 		public void InitLongBoard()
 		{
@@ -268,6 +273,7 @@ namespace WinAttaxx
 			GameEnd=false;
 			PlayerToMove=BoardState.White;
 			MoveList.Clear();
+			Marked_Stone_Position=0;
 		}
 
 		public void InitBoardBlockMiddle()
@@ -302,6 +308,7 @@ namespace WinAttaxx
 			GameEnd=false;
 			PlayerToMove=BoardState.White;
 			MoveList.Clear();
+			Marked_Stone_Position=0;
 		}
 
 		public void InitBoardWithBlocks()
@@ -337,6 +344,7 @@ namespace WinAttaxx
 			GameEnd=false;
 			PlayerToMove=BoardState.White;
 			MoveList.Clear();
+			Marked_Stone_Position=0;
 		}
 
 
