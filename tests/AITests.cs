@@ -8,19 +8,11 @@ namespace WinAttaxx.Tests
 	[TestFixture]
 	public class AITests
 	{
-		// Red at 22 can take the blue stone at 44: by a clone to 33 (best), or by a jump to 34 or 43.
-		private static Board BoardWithACapture()
-		{
-			Board b = new Board();
-			b.BoardPosition[44] = BoardState.Black;
-			return b;
-		}
-
 		[TestCase(1)]
 		[TestCase(2)]
 		public void SearchFindsTheMoveThatTurnsStones(int p_depth)
 		{
-			Board b = BoardWithACapture();
+			Board b = BoardTests.BoardWithACapture();
 			AI.AIMove best = new AI(b).GetBestMoves(p_depth, new AI.AIMove())[p_depth];
 			Assert.AreEqual(22, best.fromPos);
 			Assert.AreEqual(33, best.toPos);
@@ -31,7 +23,7 @@ namespace WinAttaxx.Tests
 		[Test]
 		public void SearchLeavesTheBoardAndTurnAsTheyWere()
 		{
-			Board b = BoardWithACapture();
+			Board b = BoardTests.BoardWithACapture();
 			b.BoardPosition[55] = BoardState.White;
 			b.BoardPosition[66] = BoardState.Black;
 			BoardState[] before = (BoardState[])b.BoardPosition.Clone();
@@ -45,13 +37,13 @@ namespace WinAttaxx.Tests
 		[Test]
 		public void AvgMovePlaysAMiddleRankedMoveUnlessFarBehind()
 		{
-			AI.AIMove avg = new AI(BoardWithACapture()).GetAvgMove();
+			AI.AIMove avg = new AI(BoardTests.BoardWithACapture()).GetAvgMove();
 			Assert.AreEqual(22, avg.fromPos);
 			Assert.Contains(avg.toPos, new int[] {34, 43});
 			Assert.AreEqual(Board.MoveType.JumpMove, avg.JumpOrNeighbourMove);
 			Assert.AreEqual(BoardState.White, avg.PlayerToMove);
 
-			Board behind = BoardWithACapture();
+			Board behind = BoardTests.BoardWithACapture();
 			for (int pos=62; pos<=99; pos++)
 			{
 				if (behind.BoardPosition[pos] != BoardState.Block)
@@ -65,7 +57,7 @@ namespace WinAttaxx.Tests
 		[Test]
 		public void GeneratedMovesAreTheBoardsLegalMoves()
 		{
-			Board b = BoardWithACapture();
+			Board b = BoardTests.BoardWithACapture();
 			b.DoMove(BoardTests.NewMove(22, 23, Board.MoveType.NeighbourMove, BoardState.White));
 			ArrayList moves = new AI(b).GenerateLegalMoves(b.PlayerToMove);
 			Assert.AreEqual(b.CountLegalMoves(BoardState.Black), moves.Count);

@@ -37,6 +37,14 @@ namespace WinAttaxx.Tests
 			return b;
 		}
 
+		// Red at 22 can take the blue stone at 44: by a clone to 33, or by a jump to 34 or 43.
+		public static Board BoardWithACapture()
+		{
+			Board b = new Board();
+			b.BoardPosition[44] = BoardState.Black;
+			return b;
+		}
+
 		public static Board.Move NewMove(int p_from, int p_to, Board.MoveType p_type, BoardState p_player)
 		{
 			Board.Move move = new Board.Move();
@@ -93,8 +101,7 @@ namespace WinAttaxx.Tests
 		[Test]
 		public void MoveClonesOrJumpsAndTurnsNeighbours()
 		{
-			Board b = new Board();
-			b.BoardPosition[44] = BoardState.Black;
+			Board b = BoardWithACapture();
 			b.DoMove(NewMove(22, 33, Board.MoveType.NeighbourMove, BoardState.White));
 			Assert.AreEqual(BoardState.White, b.BoardPosition[22]);
 			Assert.AreEqual(BoardState.White, b.BoardPosition[33]);
@@ -126,8 +133,7 @@ namespace WinAttaxx.Tests
 		[Test]
 		public void MoveTellsTheWindowEachCellThatChanges()
 		{
-			Board b = new Board();
-			b.BoardPosition[44] = BoardState.Black;
+			Board b = BoardWithACapture();
 			ArrayList changes = new ArrayList();
 			b.ChangeBlock += delegate(object sender, ChangeBlockEventArgs e)
 			{
@@ -140,8 +146,7 @@ namespace WinAttaxx.Tests
 		[Test]
 		public void UndoRestoresTurnedStonesOriginAndTurn()
 		{
-			Board b = new Board();
-			b.BoardPosition[44] = BoardState.Black;
+			Board b = BoardWithACapture();
 			string before = Map(b);
 			b.DoMove(NewMove(22, 34, Board.MoveType.JumpMove, BoardState.White));
 			b.TakeBackLastMove();
