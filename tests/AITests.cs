@@ -20,6 +20,16 @@ namespace WinAttaxx.Tests
 			Assert.AreEqual(BoardState.White, b.BoardPosition[44]);
 		}
 
+		// Depth 2 on a first row alone: the clone that fills the board ahead, and the capture that leaves blue no move.
+		[TestCase("WW.B", 23, 24)]
+		[TestCase("W.B##W.", 22, 23)]
+		public void SearchScoresEndsAndPassesForTheSideToMove(string p_firstRow, int p_from, int p_to)
+		{
+			AI.AIMove best = new AI(BoardTests.FullBoard(p_firstRow.PadRight(64, '#'))).GetBestMoves(2, new AI.AIMove())[2];
+			Assert.AreEqual(p_from, best.fromPos);
+			Assert.AreEqual(p_to, best.toPos);
+		}
+
 		[Test]
 		public void SearchLeavesTheBoardAndTurnAsTheyWere()
 		{

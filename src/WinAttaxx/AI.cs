@@ -222,9 +222,9 @@ namespace WinAttaxx
 				legalmoves = GenerateLegalMoves(BackupPlayerToMove);
 				if(legalmoves.Count == 0)
 				{
-					return 10 * (CalcForWhiteOrBlack==BoardState.White ?   (MaxDepth % 2 == 1 ? -Eval : Eval) :  (MaxDepth % 2 == 1 ? Eval : -Eval));
+					return 10 * (CalcForWhiteOrBlack==BoardState.White ?   ((MaxDepth - ply) % 2 == 1 ? -Eval : Eval) :  ((MaxDepth - ply) % 2 == 1 ? Eval : -Eval));
 				}
-				return CalcForWhiteOrBlack == BackupPlayerToMove ?  (Eval + (legalmoves.Count)) :  (Eval - (legalmoves.Count));
+				return (m_Board.PlayerToMove == BoardState.White ? Eval : -Eval) - legalmoves.Count;
 			}
 			
 			AIMove backupmove;
