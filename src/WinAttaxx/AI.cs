@@ -222,7 +222,7 @@ namespace WinAttaxx
 				legalmoves = GenerateLegalMoves(BackupPlayerToMove);
 				if(legalmoves.Count == 0)
 				{
-					return 10 * (CalcForWhiteOrBlack==BoardState.White ?   ((MaxDepth - ply) % 2 == 1 ? -Eval : Eval) :  ((MaxDepth - ply) % 2 == 1 ? Eval : -Eval));
+					return 10 * (m_Board.PlayerToMove == BoardState.White ? Eval : -Eval);
 				}
 				return (m_Board.PlayerToMove == BoardState.White ? Eval : -Eval) - legalmoves.Count;
 			}
