@@ -734,7 +734,7 @@ namespace WinAttaxx
 				
 				b.UNMarkPossibleMoves(b.PlayerToMove,b.Marked_Stone_Position);
 								
-				BoardState MoveToPlayer = b.PlayerToMove;
+				BoardState PlayerWhoMoved = b.PlayerToMove;
 				b.DoMove(newMove);
 				LabelBoardScore();
 				SetTurnPicture();
@@ -745,7 +745,7 @@ namespace WinAttaxx
 				}
 				else
 				{
-					if(cmbLevel.SelectedItem.ToString() != "OFF" && b.PlayerToMove != MoveToPlayer)
+					if(cmbLevel.SelectedItem.ToString() != "OFF" && b.PlayerToMove != PlayerWhoMoved)
 					{
 						PCMove();
 					}
@@ -761,8 +761,8 @@ namespace WinAttaxx
 
 		public void EndOfGameStatement()
 		{
-            string strING = " Red: " + b.BoardScore.White.ToString() + " Blue: " + b.BoardScore.Black.ToString();
-			MessageBox.Show(strING,"END OF GAME",MessageBoxButtons.OK,MessageBoxIcon.Information);
+            string strScore = " Red: " + b.BoardScore.White.ToString() + " Blue: " + b.BoardScore.Black.ToString();
+			MessageBox.Show(strScore,"END OF GAME",MessageBoxButtons.OK,MessageBoxIcon.Information);
 		}
 
 		private void button3_Click(object sender, System.EventArgs e)
@@ -854,14 +854,14 @@ namespace WinAttaxx
 			{
 				AI.AIMove bestMove = new AI.AIMove();
 				AI.AIMove[] OneStepBestMove = new AI.AIMove[10];
-				int levelSelectedIndex = int.Parse(cmbLevel.SelectedItem.ToString());
-				int bestMoveIndex = levelSelectedIndex - 1;
+				int levelSelected = int.Parse(cmbLevel.SelectedItem.ToString());
+				int bestMoveIndex = levelSelected - 1;
 				string bm = "";
 
 				b.ScoreCount();
 				int HumanPlayerScore = b.PlayerToMove == BoardState.White ? b.BoardScore.Black : b.BoardScore.White; 
 
-				if(levelSelectedIndex > 1)
+				if(levelSelected > 1)
 				{
 					OneStepBestMove = ai.GetBestMoves(bestMoveIndex,bestMove);
 					if(HumanPlayerScore != 0) 
@@ -880,7 +880,7 @@ namespace WinAttaxx
 
 					Board.Move moveToDo = new Board.Move();
 
-					if((scorediff < -3 && levelSelectedIndex == 1) || (scorediff < -6 && levelSelectedIndex == 0))
+					if((scorediff < -3 && levelSelected == 1) || (scorediff < -6 && levelSelected == 0))
 					{
 						OneStepBestMove = ai.GetBestMoves(3,bestMove);
 						moveToDo = OneStepBestMove[3];
