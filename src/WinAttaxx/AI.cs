@@ -218,8 +218,8 @@ namespace WinAttaxx
 	
 			if (legalmoves.Count == 0) 
 			{
-				BoardState BackupPlayerToMove = m_Board.PlayerToMove == BoardState.White ?  BoardState.Black : BoardState.White;
-				legalmoves = GenerateLegalMoves(BackupPlayerToMove);
+				BoardState Opponent = m_Board.PlayerToMove == BoardState.White ?  BoardState.Black : BoardState.White;
+				legalmoves = GenerateLegalMoves(Opponent);
 				if(legalmoves.Count == 0)
 				{
 					return 10 * (m_Board.PlayerToMove == BoardState.White ? Eval : -Eval);
