@@ -516,8 +516,6 @@ namespace WinAttaxx
 		{
 			System.Drawing.Graphics g;
 			g = picBoxList[posidx].CreateGraphics();
-			System.Drawing.Imaging.ColorMatrix cmPicture = new System.Drawing.Imaging.ColorMatrix();
-			cmPicture.Matrix00 = cmPicture.Matrix11 = cmPicture.Matrix22 = cmPicture.Matrix33 = cmPicture.Matrix44 = 1;
 			System.Drawing.Imaging.ImageAttributes iaPicture = new System.Drawing.Imaging.ImageAttributes();
 			g.DrawImage(imgtodraw, 
 				new System.Drawing.Rectangle(0,0, imgtodraw.Width, imgtodraw.Height),
@@ -853,10 +851,9 @@ namespace WinAttaxx
 			if(possibleMoves.Count != 0)
 			{
 				AI.AIMove bestMove = new AI.AIMove();
-				AI.AIMove[] OneStepBestMove = new AI.AIMove[10];
+				AI.AIMove[] OneStepBestMove;
 				int levelSelected = int.Parse(cmbLevel.SelectedItem.ToString());
 				int bestMoveIndex = levelSelected - 1;
-				string bm = "";
 
 				b.ScoreCount();
 				int HumanPlayerScore = b.PlayerToMove == BoardState.White ? b.BoardScore.Black : b.BoardScore.White; 
@@ -878,7 +875,7 @@ namespace WinAttaxx
 					int scorediff = b.PlayerToMove == BoardState.White ? b.BoardScore.White - b.BoardScore.Black 
 						: b.BoardScore.Black - b.BoardScore.White;
 
-					Board.Move moveToDo = new Board.Move();
+					Board.Move moveToDo;
 
 					if((scorediff < -3 && levelSelected == 1) || (scorediff < -6 && levelSelected == 0))
 					{
@@ -906,8 +903,6 @@ namespace WinAttaxx
 						}
 						b.DoMove(moveToDo);
 					}
-
-					bm = bm + "("  + moveToDo.fromPos.ToString() + "-" + moveToDo.toPos.ToString() + ")"; 
 				}
 				LabelBoardScore();
 				if(stateForPlayerCalledThis == b.PlayerToMove && b.GameEnd != true)
