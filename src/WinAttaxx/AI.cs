@@ -234,9 +234,9 @@ namespace WinAttaxx
 			int b;
 			score=-1000;
 			backupmove = (AIMove)legalmoves[0];
-			MakeNextMove((AIMove)legalmoves[0]);
+			MakeNextMove(backupmove);
 			score = -PVS(-beta,-alpha,ply-1);
-			UnmakeMove((AIMove)legalmoves[0]);
+			UnmakeMove(backupmove);
 			Bestmoves[ply]= backupmove;
 			if (score < beta )
 			{
