@@ -482,7 +482,7 @@ namespace WinAttaxx
 			}
 			SetBlock(themove.PlayerToMove, themove.toPos);
 			int themovechangeindex=0;
-			for (int i=16; i<24; i++)
+			for (int i=16; i<LegalMoves.Length; i++)
 			{
 				if (BoardPosition[themove.toPos+LegalMoves[i].rel_pos]==BoardState.Black || BoardPosition[themove.toPos+LegalMoves[i].rel_pos]==BoardState.White)
 				{
