@@ -220,11 +220,12 @@ namespace WinAttaxx
 			{
 				BoardState Opponent = m_Board.PlayerToMove == BoardState.White ?  BoardState.Black : BoardState.White;
 				legalmoves = GenerateLegalMoves(Opponent);
+				int EvalForPlayerToMove = m_Board.PlayerToMove == BoardState.White ? Eval : -Eval;
 				if(legalmoves.Count == 0)
 				{
-					return 10 * (m_Board.PlayerToMove == BoardState.White ? Eval : -Eval);
+					return 10 * EvalForPlayerToMove;
 				}
-				return (m_Board.PlayerToMove == BoardState.White ? Eval : -Eval) - legalmoves.Count;
+				return EvalForPlayerToMove - legalmoves.Count;
 			}
 			
 			AIMove backupmove;
