@@ -522,6 +522,8 @@ namespace WinAttaxx
 				0,0, imgtodraw.Width, imgtodraw.Height, System.Drawing.GraphicsUnit.Pixel, iaPicture);
 
 			g.Flush();
+			iaPicture.Dispose();
+			g.Dispose();
 			picBoxList[posidx].Image = imgtodraw;
 		}
 
@@ -559,6 +561,9 @@ namespace WinAttaxx
 				System.Threading.Thread.Sleep(20);
 				g.Flush();
 			}
+			iaFromPicture.Dispose();
+			iaToPicture.Dispose();
+			g.Dispose();
 
 			picBoxList[posidx].Image = toImage;
 			picBoxList[posidx].Refresh();
